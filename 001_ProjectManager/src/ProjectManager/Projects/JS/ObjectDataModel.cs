@@ -88,12 +88,12 @@ namespace ProjectManager.Projects.JS
         }
 
         /// <summary>
-        /// The hash is the reference-based one from object, so two TopicInfo instances that compare
-        /// equal can land in different buckets of a hash-based collection.
+        /// The hash comes from the topic string, as Equals compares it, so two TopicInfo instances
+        /// that compare equal land in the same bucket of a hash-based collection.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return topic.GetHashCode();
         }
     }
 

@@ -1,0 +1,7 @@
+namespace MQNET.Actions
+{
+    public enum DatabaseType
+    {
+        MsAccess
+    }
+}
