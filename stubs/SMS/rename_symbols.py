@@ -34,15 +34,12 @@ def main(path):
     data = bytearray(open(path, "rb").read())
     shoff, = struct.unpack_from("<Q", data, 0x28)
     shentsize, shnum = struct.unpack_from("<HH", data, 0x3A)
-    sections = {}
-    for i in range(shnum):
-        sh_type, = struct.unpack_from("<I", data, shoff + i * shentsize + 4)
-        offset, size, link = struct.unpack_from("<QQI", data, shoff + i * shentsize + 0x18)
-        sections[sh_type] = (offset, size, link)
-    dynsym_off, dynsym_size, dynstr_index = sections[11]  # SHT_DYNSYM
-    dynstr_off = struct.unpack_from("<Q", data, shoff + dynstr_index * shentsize + 0x18)[0]
-    dynstr_size = struct.unpack_from("<Q", data, shoff + dynstr_index * shentsize + 0x20)[0]
-    hash_off = sections[5][0]  # SHT_HASH
+    # Elf64_Shdr: name, type, flags, addr, offset, size, link, info, addralign, entsize.
+    headers = [struct.unpack_from("<IIQQQQIIQQ", data, shoff + i * shentsize) for i in range(shnum)]
+    by_type = dict((header[1], header) for header in headers)
+    dynsym = by_type[11]  # SHT_DYNSYM
+    dynstr_off, dynstr_size = headers[dynsym[6]][4:6]
+    hash_off = by_type[5][4]  # SHT_HASH
 
     dynstr = data[dynstr_off:dynstr_off + dynstr_size]
     for name in NAMES:
@@ -57,8 +54,8 @@ def main(path):
     nbucket, nchain = struct.unpack_from("<II", data, hash_off)
     buckets = [0] * nbucket
     chains = [0] * nchain
-    for i in range(1, dynsym_size // 24):
-        name_off, = struct.unpack_from("<I", data, dynsym_off + i * 24)
+    for i in range(1, dynsym[5] // dynsym[9]):
+        name_off, = struct.unpack_from("<I", data, dynsym[4] + i * dynsym[9])
         name = bytes(dynstr[name_off:dynstr.index(b"\0", name_off)])
         b = elf_hash(name) % nbucket
         chains[i] = buckets[b]
